@@ -11,14 +11,14 @@ namespace TestAddRef
         [STAThread]
         private static void Main(string[] args)
         {
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, a) =>
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
             {
                 string folderPath = @"C:\Program Files (x86)\Hotkey\";
                 DirectoryInfo root = new DirectoryInfo(folderPath);
                 FileInfo[] files = root.GetFiles();
                 var dll = files
                     .FirstOrDefault(fi => fi.Name.Contains(
-                        a.Name.Substring(0, a.Name.IndexOf(",")) + "."));
+                        e.Name.Substring(0, e.Name.IndexOf(",")) + "."));
                 if (dll != null) return Assembly.LoadFrom(dll.FullName);
                 return null;
             };
